@@ -6,7 +6,7 @@ namespace DocumentCreation.Dto
     /// <summary>
     /// Shared header for PDF data; subclasses supply the typed item list through ItemsInternal.
     /// </summary>
-    public abstract class BasketPdfData
+    public abstract partial class BasketPdfData
     {
         public string CustomerSapNumber { get; set; }
         public int SourceSystemUserId { get; set; }

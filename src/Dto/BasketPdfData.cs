@@ -8,7 +8,7 @@ namespace DocumentCreation.Dto
     /// Flat model for one basket's PDF: header, contact and tenant data plus one entry per line
     /// item, in the order they should print.
     /// </summary>
-    public class BasketPdfData
+    public partial class BasketPdfData
     {
         public List<BasketDataItem> BasketDataItems { get; set; } = new List<BasketDataItem>();
 

@@ -14,7 +14,7 @@ namespace DocumentCreation.Extensions
         /// </summary>
         public static List<T> SortDetails<T>(this List<T> details, string productType, BasketDataItemAdapterTarget target, bool isCompanyEmail = false) where T : BasketItemDetailDto
         {
-            var sortingDefinition = isCompanyEmail ? BasketItemDetailDtoComparer.GetSortingDefinitionForCompany(productType, target) : BasketItemDetailDtoComparer.GetSortingDefinition(productType);
+            var sortingDefinition = isCompanyEmail ? Helpers.BasketItemDetailDtoComparer.GetSortingDefinitionForCompany(productType, target) : Helpers.BasketItemDetailDtoComparer.GetSortingDefinition(productType);
 
             // With no definition for the product type the order is left unchanged.
             if (!sortingDefinition.Any())
@@ -27,7 +27,7 @@ namespace DocumentCreation.Extensions
                 Log.Information($"Sorting definition for product type '{productType}' -> key '{x.Key}' not found. Sorting to the end of the list!");
             }
 
-            var comparerForSortingDefinitions = new BasketItemDetailDtoComparer(sortingDefinition);
+            var comparerForSortingDefinitions = new Helpers.BasketItemDetailDtoComparer(sortingDefinition);
             details.InsertionSort(comparerForSortingDefinitions.Compare);
             return details;
         }

@@ -49,7 +49,7 @@ namespace DocumentCreation.Extensions
         public static List<OfferItemDetailDto> AddEmptyLines(this List<OfferItemDetailDto> offerItemDetailDtos,
             string productType)
         {
-            List<string> sortingDefinition = BasketItemDetailDtoComparer.GetSortingDefinition(productType);
+            List<string> sortingDefinition = Helpers.BasketItemDetailDtoComparer.GetSortingDefinition(productType);
             // Spacer lines are added only when the product type has a definition. Without one
             // there is no slot to place them.
             return sortingDefinition.Any()
@@ -70,7 +70,7 @@ namespace DocumentCreation.Extensions
         public static List<OfferItemDetailDto> SortDetails(this List<OfferItemDetailDto> offerItemDetailDtos,
             string productType)
         {
-            List<string> sortingDefinition = BasketItemDetailDtoComparer.GetSortingDefinition(productType);
+            List<string> sortingDefinition = Helpers.BasketItemDetailDtoComparer.GetSortingDefinition(productType);
 
             if (!sortingDefinition.Any())
             {
@@ -85,7 +85,7 @@ namespace DocumentCreation.Extensions
                     $"Sorting definition for product type '{productType}' -> key '{offerItemDetailDto.Key}' not found. Sorting to the end of the list!");
             }
 
-            var basketItemDetailDtoComparer = new BasketItemDetailDtoComparer(sortingDefinition);
+            var basketItemDetailDtoComparer = new Helpers.BasketItemDetailDtoComparer(sortingDefinition);
             // The list is sorted in place. Details with the same key keep their relative order, so
             // the header before the numbered door lines stays in place.
             offerItemDetailDtos.InsertionSort(basketItemDetailDtoComparer.Compare);

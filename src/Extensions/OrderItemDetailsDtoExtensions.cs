@@ -31,7 +31,7 @@ namespace DocumentCreation.Extensions
 
         public static List<OrderItemDetailDto> AddEmptyLines(this List<OrderItemDetailDto> orderItemDetailDtos, string productType)
         {
-            var sortingDefinition = BasketItemDetailDtoComparer.GetSortingDefinition(productType);
+            var sortingDefinition = Helpers.BasketItemDetailDtoComparer.GetSortingDefinition(productType);
 
             // Product types without a sorting definition get no separator lines.
             return sortingDefinition.Any() ? orderItemDetailDtos.AddEmptyLines(sortingDefinition) : orderItemDetailDtos;
@@ -51,7 +51,7 @@ namespace DocumentCreation.Extensions
             this List<OrderItemDetailDto> orderItemDetailDtos,
             string productType)
         {
-            var sortingDefinition = BasketItemDetailDtoComparer.GetSortingDefinition(productType);
+            var sortingDefinition = Helpers.BasketItemDetailDtoComparer.GetSortingDefinition(productType);
 
             if (!sortingDefinition.Any())
             {
@@ -67,7 +67,7 @@ namespace DocumentCreation.Extensions
                     $"Sorting definition for product type '{productType}' -> key '{orderItemDetailDto.Key}' not found. Sorting to the end of the list!");
             }
 
-            var comparer = new BasketItemDetailDtoComparer(sortingDefinition);
+            var comparer = new Helpers.BasketItemDetailDtoComparer(sortingDefinition);
             // Sorting happens in place and the same list instance is returned.
             orderItemDetailDtos.InsertionSort(comparer.Compare);
 

@@ -9,7 +9,7 @@ namespace DocumentCreation.Helpers
     /// <summary>
     /// Shared printing logic for basket items. Subclasses supply only the description.
     /// </summary>
-    public abstract class BasketDataItemAdapter<T> : IBasketDataItemAdapter where T : BasketItemDto
+    public abstract class BasketDataItemAdapter<T> : IOrderDataItemAdapter where T : BasketItemDto
     {
         protected readonly T _basketItemDto;
         private readonly CultureInfo _cultureInfo;
@@ -57,7 +57,7 @@ namespace DocumentCreation.Helpers
                 if (discount.ConditionType == ConditionType.ConditionTypesEnum.DoorwayWidth) { discountDto.Value = -discount.Value; }
                 return discountDto;
             })
-            .OrderBySequence(SortOrders.DiscountSortOrder, x => x.ConditionType)
+            .OrderBySequence(DocumentCreation.SortOrders.DiscountSortOrder, x => x.ConditionType)
             .ToList();
     }
 }

@@ -117,7 +117,7 @@ namespace DocumentCreation.Helpers
             }
 
             return discountDto;
-        }).OrderBySequence(SortOrders.DiscountSortOrder, x => x.ConditionType).ToList();
+        }).OrderBySequence(DocumentCreation.SortOrders.DiscountSortOrder, x => x.ConditionType).ToList();
 
         protected virtual TDetail CreateBasketItemDetailDto()
         {

@@ -1,4 +1,3 @@
-using Basket.Extensions;
 using Basket.Types;
 using System.Globalization;
 
