@@ -35,12 +35,11 @@ namespace DocumentCreation
             int indexOfX = SortDefinition.FindIndex(i=>i==x.Key);
             int indexOfY = SortDefinition.FindIndex(i=>i==y.Key);
 
-            // An unknown key on x sorts after y. This check runs before y is looked at, so two
-            // unknown keys give 1 in both directions. Their relative order then depends on the
-            // sorting algorithm rather than on the keys.
+            // An unknown key on x sorts after a known y. Two unknown keys share the last position,
+            // so they compare as equal and keep their relative order in a stable sort.
             if (indexOfX == -1)
             {
-                return 1;
+                return indexOfY == -1 ? 0 : 1;
             }
 
             // Reached only when x is known, so a known key always sorts before an unknown one.

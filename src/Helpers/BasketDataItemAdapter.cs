@@ -61,13 +61,13 @@ namespace DocumentCreation.Helpers
                 // between detail groups.
                 details = AddEmptyLines(details, BasketItemDto.ProductType, _target, _isCompanyEmail);
                 details = InsertDoorPositions(details).SortDetails(BasketItemDto.ProductType, _target, _isCompanyEmail);
-                // Details left with blank content, including the added empty-line placeholders,
-                // are dropped here after sorting.
-                return details.Where(detail => !string.IsNullOrWhiteSpace(detail.Content))
+                // Details with only whitespace are dropped here after sorting. The added empty-line
+                // placeholders carry no content and stay as blank lines.
+                return details.Where(detail => detail.Content == null || !string.IsNullOrWhiteSpace(detail.Content))
                 .Select(id => new BasketDataItemDetailsAdapter
                 {
                     Price = id.Price != decimal.Zero ? id.Price.ToExpectedCurrencyFormat(_cultureInfo, BasketItemDto.Currency) : string.Empty,
-                    Text = id.Content.Replace(":,", ":")
+                    Text = id.Content?.Replace(":,", ":") ?? string.Empty
                 });
             }
         }

@@ -19,7 +19,7 @@ namespace DocumentCreation.Helpers
         /// </summary>
         private List<string> SortDefinition { get; }
         /// <summary>
-        /// An empty sortDefinition is valid. Then no key is found, every comparison returns 1, and
+        /// An empty sortDefinition is valid. Then no key is found, every comparison returns 0, and
         /// no detail is moved ahead of another. A null sortDefinition throws in the constructor,
         /// because ToList is called on it at once.
         /// </summary>
@@ -49,9 +49,9 @@ namespace DocumentCreation.Helpers
             // Same lookup for y, with the same exact, case-sensitive matching. A y key that is
             // missing from the list gives -1.
             var yIndex = SortDefinition.FindIndex(i => i == y.Key);
-            // This check runs before y's index is looked at. So whenever x's key is unlisted the
-            // result is 1, whatever y is.
-            if (xIndex == -1) return 1; // always at the end of the list
+            // An unlisted x goes after a listed y. Two unlisted keys share the end of the list and
+            // count as equal.
+            if (xIndex == -1) return yIndex == -1 ? 0 : 1; // always at the end of the list
             // Reached only when x is listed. A listed x always comes before an unlisted y, which
             // keeps every unknown detail behind all known ones.
             if (yIndex == -1) return -1;

@@ -14,7 +14,11 @@ namespace DocumentCreation.Tests
 {
     public class DocumentModelTests
     {
-        private static readonly string[] DoorLines = { "Size: 1000", "Model: T30", "Tür-Nr. / Standort:", "# 1 > EG Flur", "# 2 > OG Büro", "Lock: PZ" };
+        private static readonly string[] Spacers = { "", "", "" };
+
+        /// <summary>The door's description: spacer lines stand at their emptyLine slots, three before the lock and seven after it.</summary>
+        private static readonly string[] DoorLines = new[] { "Size: 1000", "Model: T30", "Tür-Nr. / Standort:", "# 1 > EG Flur", "# 2 > OG Büro" }
+            .Concat(Spacers).Append("Lock: PZ").Concat(Enumerable.Repeat("", 7)).ToArray();
 
         [Fact]
         public void OrderBecomesPdfModelWithFormattedHeaderAndItemsInIndexOrder()
@@ -27,7 +31,7 @@ namespace DocumentCreation.Tests
             var stopper = model.Items.Last();
             Assert.Equal(("[FD1] Door", "[4711] Stopper"), (door.Name, stopper.Name));
             Assert.Equal(DoorLines, door.Description.Select(line => line.Text));
-            Assert.Equal(new[] { "31,00 EUR", "", "", "", "", "35,00 EUR" }, door.Description.Select(line => line.Price));
+            Assert.Equal(new[] { "31,00 EUR", "", "", "", "" }.Concat(Spacers).Append("35,00 EUR").Concat(Enumerable.Repeat("", 7)), door.Description.Select(line => line.Price));
             Assert.Equal(("1.234,50 EUR", "2.469,00 EUR", "1.000,00 EUR"), (door.NetPrice, door.DiscountedNetPrice, door.BasicPrice));
             Assert.Equal(("", ""), (stopper.DiscountedNetPrice, stopper.BasicPrice));
             Assert.Equal(new[] { ConditionTypesEnum.DIC, ConditionTypesEnum.DF1 }, door.Discounts.Select(discount => discount.ConditionType));
@@ -73,9 +77,7 @@ namespace DocumentCreation.Tests
             item.Discounts.Add(new DiscountDto { Value = 50, ConditionType = ConditionTypesEnum.DoorwayWidth });
             IOrderDataItemAdapter adapter = new OrderDataItemAdapterDtoAdapter(item, new CultureInfo("de-DE"));
 
-            var spacersBeforeLock = new[] { "", "", "" };
-            var spacersAfterLockAndEnd = Enumerable.Repeat("", 8);
-            Assert.Equal(DoorLines.Take(5).Concat(spacersBeforeLock).Append("Lock: PZ").Concat(spacersAfterLockAndEnd), adapter.Description.Split("<br/>"));
+            Assert.Equal(DoorLines.Append(""), adapter.Description.Split("<br/>"));
             Assert.Equal(("[FD1] Door", "1.234,50 EUR", "2.400,00 EUR", 2), (adapter.Name, adapter.NetPrice, adapter.DiscountedNetPrice, adapter.Quantity));
             Assert.Equal(new[] { ConditionTypesEnum.DIC, ConditionTypesEnum.DF1 }, adapter.Discounts.Select(discount => discount.ConditionType));
         }
@@ -109,8 +111,11 @@ namespace DocumentCreation.Tests
                 Details = new[] { "Zeta", "LockFunction", "Alpha", "CoordinatingSize" }.Select(key => new OrderItemDetailDto { Key = key, Content = key }).ToList()
             }, CultureInfo.InvariantCulture, BasketDataItemAdapterTarget.Pdf);
 
-            Assert.Equal(new[] { "CoordinatingSize", "Tür-Nr. / Standort:", "# 1 > EG", "LockFunction", "Zeta", "Alpha" }, Adapter("FunctionalDoor1Leaf").Description.Select(line => line.Text));
+            var doorLines = new[] { "CoordinatingSize", "Tür-Nr. / Standort:", "# 1 > EG" }.Concat(Spacers).Append("LockFunction").Concat(Enumerable.Repeat("", 7));
+            Assert.Equal(doorLines.Append("Zeta").Append("Alpha"), Adapter("FunctionalDoor1Leaf").Description.Select(line => line.Text));
             Assert.Equal(new[] { "Zeta", "LockFunction", "Alpha", "CoordinatingSize" }, Adapter("Accessory").Description.Select(line => line.Text));
+            var unlisted = new OrderItemDetailDto { Key = "Zeta" };
+            Assert.Equal((0, 0), (new Helpers.BasketItemDetailDtoComparer(new[] { "Alpha" }).Compare(unlisted, unlisted), new DocumentCreation.BasketItemDetailDtoComparer(new[] { "Alpha" }).Compare(unlisted, unlisted)));
         }
     }
 }
