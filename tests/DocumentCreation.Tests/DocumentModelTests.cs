@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Basket.Types;
@@ -14,11 +15,11 @@ namespace DocumentCreation.Tests
 {
     public class DocumentModelTests
     {
-        private static readonly string[] Spacers = { "", "", "" };
+        private static readonly string[] DoorLines = AroundTheLock(new[] { "Size: 1000", "Model: T30", "Tür-Nr. / Standort:", "# 1 > EG Flur", "# 2 > OG Büro" }, "Lock: PZ").ToArray();
 
-        /// <summary>The door's description: spacer lines stand at their emptyLine slots, three before the lock and seven after it.</summary>
-        private static readonly string[] DoorLines = new[] { "Size: 1000", "Model: T30", "Tür-Nr. / Standort:", "# 1 > EG Flur", "# 2 > OG Büro" }
-            .Concat(Spacers).Append("Lock: PZ").Concat(Enumerable.Repeat("", 7)).ToArray();
+        /// <summary>A door's description: spacer lines stand at their emptyLine slots, three before the lock and seven after it.</summary>
+        private static IEnumerable<string> AroundTheLock(IEnumerable<string> before, string lockLine) =>
+            before.Concat(Enumerable.Repeat("", 3)).Append(lockLine).Concat(Enumerable.Repeat("", 7));
 
         [Fact]
         public void OrderBecomesPdfModelWithFormattedHeaderAndItemsInIndexOrder()
@@ -31,7 +32,7 @@ namespace DocumentCreation.Tests
             var stopper = model.Items.Last();
             Assert.Equal(("[FD1] Door", "[4711] Stopper"), (door.Name, stopper.Name));
             Assert.Equal(DoorLines, door.Description.Select(line => line.Text));
-            Assert.Equal(new[] { "31,00 EUR", "", "", "", "" }.Concat(Spacers).Append("35,00 EUR").Concat(Enumerable.Repeat("", 7)), door.Description.Select(line => line.Price));
+            Assert.Equal(AroundTheLock(new[] { "31,00 EUR", "", "", "", "" }, "35,00 EUR"), door.Description.Select(line => line.Price));
             Assert.Equal(("1.234,50 EUR", "2.469,00 EUR", "1.000,00 EUR"), (door.NetPrice, door.DiscountedNetPrice, door.BasicPrice));
             Assert.Equal(("", ""), (stopper.DiscountedNetPrice, stopper.BasicPrice));
             Assert.Equal(new[] { ConditionTypesEnum.DIC, ConditionTypesEnum.DF1 }, door.Discounts.Select(discount => discount.ConditionType));
@@ -111,8 +112,7 @@ namespace DocumentCreation.Tests
                 Details = new[] { "Zeta", "LockFunction", "Alpha", "CoordinatingSize" }.Select(key => new OrderItemDetailDto { Key = key, Content = key }).ToList()
             }, CultureInfo.InvariantCulture, BasketDataItemAdapterTarget.Pdf);
 
-            var doorLines = new[] { "CoordinatingSize", "Tür-Nr. / Standort:", "# 1 > EG" }.Concat(Spacers).Append("LockFunction").Concat(Enumerable.Repeat("", 7));
-            Assert.Equal(doorLines.Append("Zeta").Append("Alpha"), Adapter("FunctionalDoor1Leaf").Description.Select(line => line.Text));
+            Assert.Equal(AroundTheLock(new[] { "CoordinatingSize", "Tür-Nr. / Standort:", "# 1 > EG" }, "LockFunction").Append("Zeta").Append("Alpha"), Adapter("FunctionalDoor1Leaf").Description.Select(line => line.Text));
             Assert.Equal(new[] { "Zeta", "LockFunction", "Alpha", "CoordinatingSize" }, Adapter("Accessory").Description.Select(line => line.Text));
             var unlisted = new OrderItemDetailDto { Key = "Zeta" };
             Assert.Equal((0, 0), (new Helpers.BasketItemDetailDtoComparer(new[] { "Alpha" }).Compare(unlisted, unlisted), new DocumentCreation.BasketItemDetailDtoComparer(new[] { "Alpha" }).Compare(unlisted, unlisted)));
