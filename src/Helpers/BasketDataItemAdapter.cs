@@ -38,9 +38,9 @@ namespace DocumentCreation.Helpers
         private const string DoorPositionKey = "DoorPosition";
         private const string DoorPositionContent = "Tür-Nr. / Standort:";
 
-        protected BasketDataItemAdapter(T orderItemDto, CultureInfo cultureInfo, BasketDataItemAdapterTarget target, bool isCompanyEmail)
+        protected BasketDataItemAdapter(T basketItemDto, CultureInfo cultureInfo, BasketDataItemAdapterTarget target, bool isCompanyEmail)
         {
-            BasketItemDto = orderItemDto;
+            BasketItemDto = basketItemDto;
             _cultureInfo = cultureInfo;
             _target = target;
             _isCompanyEmail = isCompanyEmail;

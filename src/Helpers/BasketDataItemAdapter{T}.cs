@@ -14,9 +14,9 @@ namespace DocumentCreation.Helpers
         protected readonly T _basketItemDto;
         private readonly CultureInfo _cultureInfo;
 
-        protected BasketDataItemAdapter(T orderItemDto, CultureInfo cultureInfo)
+        protected BasketDataItemAdapter(T basketItemDto, CultureInfo cultureInfo)
         {
-            _basketItemDto = orderItemDto;
+            _basketItemDto = basketItemDto;
             _cultureInfo = cultureInfo;
         }
 

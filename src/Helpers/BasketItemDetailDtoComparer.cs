@@ -77,7 +77,7 @@ namespace DocumentCreation.Helpers
         {
             // Holds the table chosen for the target. It is assigned on every path that does not
             // throw, before it is used.
-            IDictionary<string, List<string>> o;
+            IDictionary<string, List<string>> sortingDefinitions;
             // Only the target chooses the table here, and the product type is looked up afterwards
             // in that table.
             switch (target)
@@ -86,12 +86,12 @@ namespace DocumentCreation.Helpers
                 // some orders differ. For example, Iso20 starts with CoordinatingSize in the PDF
                 // list and with Operator in the e-mail list.
                 case BasketDataItemAdapterTarget.Pdf:
-                    o = OrderItemDetailsSortingDefinitionsCompanyPdf;
+                    sortingDefinitions = OrderItemDetailsSortingDefinitionsCompanyPdf;
                     break;
                 // The e-mail table. In the shown data it has the same product keys as the PDF
                 // table, including NextDoorIso45 and TFD, which the general table does not have.
                 case BasketDataItemAdapterTarget.Email:
-                    o = OrderItemDetailsSortingDefinitionsCompanyEmail;
+                    sortingDefinitions = OrderItemDetailsSortingDefinitionsCompanyEmail;
                     break;
                 // Any target value other than Pdf or Email, including values cast from numbers
                 // outside the enum, ends here.
@@ -103,7 +103,7 @@ namespace DocumentCreation.Helpers
             // The lookup uses the dictionary's default string comparer, so it is ordinal and
             // case-sensitive. "iso45" does not find "Iso45". A null productType makes TryGetValue
             // throw ArgumentNullException, so there is no empty-list result for null.
-            if (!o.TryGetValue(productType, out var list))
+            if (!sortingDefinitions.TryGetValue(productType, out var list))
             {
                 // An unknown product type gets a new empty list. A comparer built from it keeps no
                 // detail ahead of another and leaves them unsorted instead of throwing. A new list

@@ -8,7 +8,7 @@ namespace DocumentCreation.Helpers
     /// </summary>
     public class OfferItemDataAdapter : BasketDataItemAdapter<OfferItemDto, OfferItemDetailDto>
     {
-        public OfferItemDataAdapter(OfferItemDto orderItemDto, CultureInfo cultureInfo, BasketDataItemAdapterTarget target, bool isCompanyEmail = false) : base(orderItemDto, cultureInfo, target, isCompanyEmail) { }
+        public OfferItemDataAdapter(OfferItemDto offerItemDto, CultureInfo cultureInfo, BasketDataItemAdapterTarget target, bool isCompanyEmail = false) : base(offerItemDto, cultureInfo, target, isCompanyEmail) { }
 
         public bool IsAlternative => BasketItemDto.IsAlternative;
     }
