@@ -55,8 +55,7 @@ namespace DocumentCreation
             }
     
             // Only the sign matters. For example, positions 5 and 2 give 1, so x sorts after y.
-            int comparisonResult = indexOfX > indexOfY ? 1 : -1;
-            return comparisonResult;
+            return indexOfX > indexOfY ? 1 : -1;
         }
 
         /// <summary>

@@ -38,7 +38,7 @@ namespace DocumentCreation.Extensions
         /// </summary>
         private static TPdfData CreateBasketPdfData<TPdfData>(Basket.Types.BasketDto basketDto, CultureInfo cultureInfo, string selectedLanguage) where TPdfData : BasketPdfData, new()
         {
-            TPdfData data = new TPdfData
+            return new TPdfData
             {
                 Discount = basketDto.BasketDiscount.ToString(CultureInfo.InvariantCulture),
                 DiscountValue = basketDto.BasketDiscountValue.ToExpectedCurrencyFormat(cultureInfo, basketDto.Currency),
@@ -65,7 +65,6 @@ namespace DocumentCreation.Extensions
                 DelayPeriodWaiver = basketDto.DelayPeriodWaiver,
                 SelectedLanguage = selectedLanguage
             };
-            return data;
         }
     }
 

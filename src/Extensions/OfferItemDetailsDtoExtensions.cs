@@ -31,7 +31,7 @@ namespace DocumentCreation.Extensions
         {
             // A null input gives null, and a later list step would then throw. Content that is an
             // empty string is dropped, but content that is only whitespace is kept.
-            return offerItemDetailDtos?.Where((x => !string.IsNullOrEmpty(x.Content))).ToList();
+            return offerItemDetailDtos?.Where(x => !string.IsNullOrEmpty(x.Content)).ToList();
         }
 
         public static List<OfferItemDetailDto> FilterOutDetailsByTypeAndValue(
@@ -43,7 +43,7 @@ namespace DocumentCreation.Extensions
             {
                 new { Key = "Colour", Value = "0"}
             };
-            return offerItemDetails?.Where((x => !listOfTypesToOmit.Contains(new { x.Key, x.Value }))).ToList();
+            return offerItemDetails?.Where(x => !listOfTypesToOmit.Contains(new { x.Key, x.Value })).ToList();
         }
 
         public static List<OfferItemDetailDto> AddEmptyLines(this List<OfferItemDetailDto> offerItemDetailDtos,

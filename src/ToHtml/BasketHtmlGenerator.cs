@@ -27,8 +27,7 @@ namespace DocumentCreation.ToHtml
             switch (dto)
             {
                 case OrderDto orderDto:
-                    BasketPdfData model =  orderDto.ToBasketPdfData(_defaultCulture, SelectedLanguage);
-                    return model;
+                    return orderDto.ToBasketPdfData(_defaultCulture, SelectedLanguage);
                 case OfferDto offerDto:
                     return offerDto.ToBasketPdfData(_defaultCulture, SelectedLanguage);
                 default:
